@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[RequireComponent (typeof(AudioSource))]
+public class CancionNivel : MonoBehaviour
+{
+
+	public AudioClip sonido;
+	public AudioSource CAM;
+    void Start()
+    {
+		CAM = GetComponent<AudioSource>();
+    }
+
+    void Update()
+    {
+        if(Input.GetKey(KeyCode.Space)){
+			CAM.PlayOneShot(sonido, 0.7f);
+		}
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Reproducir : MonoBehaviour
+{
+public AudioClip Cancion;
+    public bool X;
+    public float timer;
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+
+        if(X == false){
+            Spawner.singleton.Inicio = true;
+            Camera.main.gameObject.GetComponent<AudioSource>().PlayOneShot(Cancion);
+            X = true;
+        }
+    }
+}
