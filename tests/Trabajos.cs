@@ -118,7 +118,7 @@ public class Trabajos
         Jugar("0.9", botones[Notas()[0].Valor], botones[Notas()[0].Valor]);
         Assert.Equal((5, 100, 1), (M.Vidas, M.Puntos, M.CNT_Jugador));
         M.Vidas = 1;
-        Jugar("0.5", "Arriba");
+        Jugar("0.6", "Arriba");
         Assert.Contains("escena Fail", Jugar("3"));
     }
 }
