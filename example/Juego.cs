@@ -27,9 +27,16 @@ public static class Juego
     public static void Entrada(string linea)
     {
         linea = linea.Trim();
+        var partes = linea.Split(' ');
         if (float.TryParse(linea, NumberStyles.Float, CultureInfo.InvariantCulture, out var segundos))
             for (int n = (int)Math.Round(segundos / Time.deltaTime); n > 0 && !Motor.salir; n--) Motor.Frame();
-        else if (Enum.TryParse<KeyCode>(linea, out var tecla)) { Motor.tecla = tecla; Motor.Frame(); }
+        else if (Enum.TryParse<KeyCode>(partes[0], out var tecla))
+        {
+            Motor.tecla = Motor.sostenida = tecla;
+            Motor.Frame();
+            if (partes.Length > 1) Entrada(partes[1]);
+            Motor.sostenida = null;
+        }
         else if (botones.ContainsKey(linea) && GameObject.Find(linea) != null) botones[linea]();
         else Console.WriteLine("no entiendo: " + linea);
     }
@@ -143,7 +150,7 @@ public static class Juego
         ondas.SpawnTime = 1;
         ondas.EndTime = 3;
         Caja("Reproducir", 750).AddComponent<Reproducir>().Cancion = new AudioClip { name = "Cancion" };
-        Caja("Fin", -200).AddComponent<destroy>();
+        Caja("Fin", -200).AddComponent<Tiempo>();
         Movil("Final", 1500).tag = "Finish";
         string[] flechas = { "Arriba", "Izquierda", "Abajo", "Derecha" };
         for (int i = 0; i < 4; i++) BotonUI<Boton>(flechas[i], null, b => b.Click()).MyValor = i;

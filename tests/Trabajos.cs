@@ -90,10 +90,10 @@ public class Trabajos
         Nivel();
         Jugar("8.4");
         var notas = Notas();
-        var salida = Jugar(teclas[notas[0].Valor], "Space", "2");
+        var salida = Jugar(teclas[notas[0].Valor], "Space 0.1", "2");
         Assert.Equal(1, M.CNT_Jugador);
         Assert.Equal(1, M.Puntos);
-        Assert.Contains("suena Golpe 0.7", salida);
+        Assert.Single(salida.Split('\n'), l => l.StartsWith("suena Golpe 0.7"));
         Assert.Contains("FUERANOTA", salida);
         var vidas = M.Vidas;
         Jugar(teclas[(notas[1].Valor + 1) % 4], "2", teclas[notas[2].Valor]);

@@ -128,7 +128,7 @@ public enum KeyCode { Space, UpArrow, LeftArrow, DownArrow, RightArrow }
 
 public static class Input
 {
-    public static bool GetKey(KeyCode key) => Motor.tecla == key;
+    public static bool GetKey(KeyCode key) => Motor.tecla == key || Motor.sostenida == key;
     public static bool GetKeyDown(KeyCode key) => Motor.tecla == key;
 }
 
@@ -145,12 +145,12 @@ public static class Application
     }
 }
 
-// Lo que el anfitrion mueve: la escena, los cuadros, la tecla del cuadro y la carga de escenas.
+// Lo que el anfitrion mueve: la escena, los cuadros, la tecla del cuadro, la tecla sostenida y la carga de escenas.
 public static class Motor
 {
     public static List<GameObject> escena = new();
     public static Action<string> construir;
-    public static KeyCode? tecla;
+    public static KeyCode? tecla, sostenida;
     public static bool salir;
     internal static string pendiente;
     internal static List<GameObject> porDestruir = new();

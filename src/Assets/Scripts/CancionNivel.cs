@@ -13,7 +13,7 @@ public class CancionNivel : MonoBehaviour
 
     void Update()
     {
-        if(Input.GetKey(KeyCode.Space)){
+        if(Input.GetKeyDown(KeyCode.Space)){
 			CAM.PlayOneShot(sonido, 0.7f);
 		}
     }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class destroy : MonoBehaviour
+public class Tiempo : MonoBehaviour
 {
     void Start()
     {
