@@ -3,7 +3,7 @@ using UnityEngine;
 public class Reproducir : MonoBehaviour
 {
 public AudioClip Cancion;
-    public bool X;
+    public bool Empezo;
     public float timer;
     void Start()
     {
@@ -17,10 +17,10 @@ public AudioClip Cancion;
     void OnTriggerEnter2D(Collider2D other)
     {
 
-        if(X == false){
+        if(Empezo == false){
             Spawner.singleton.Inicio = true;
             Camera.main.gameObject.GetComponent<AudioSource>().PlayOneShot(Cancion);
-            X = true;
+            Empezo = true;
         }
     }
 }
