@@ -33,7 +33,7 @@ public int MINIMO_ACIERTOS;
 
     void Update()
     {
-        TXT_Puntos.text = Puntos.ToString("");
+        TXT_Puntos.text = Puntos.ToString();
         if(TUTO == true)
         {
         timer += 1f *Time.deltaTime;
