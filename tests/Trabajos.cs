@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Cada trabajo de JOBS.md jugado por las lineas del ejemplo. Una sola clase: xunit no la corre en paralelo.
+// Cada trabajo del juego jugado por las lineas del ejemplo. Una sola clase: xunit no la corre en paralelo.
 public class Trabajos
 {
     static string[] teclas = { "UpArrow", "LeftArrow", "DownArrow", "RightArrow" };
